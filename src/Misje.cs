@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Both methods are empty, so this component adds no behaviour.
+/// </summary>
+public class Misje : MonoBehaviour {
+
+    void Start()
+    {
+
+    }
+    void Update()
+    {
+
+    }
+}
