@@ -84,14 +84,18 @@ public static class Scenes
         p.Dym = dym;
     }
 
-    /// <summary>The player "Hellion" with its launchers and steering.</summary>
+    /// <summary>
+    /// The player "Hellion" with its launchers, under a rig steered by Rotacja: the helicopter's
+    /// fall is measured in the rig's space, below the height that Rotacja keeps.
+    /// </summary>
     static GameObject Player(float y)
     {
-        GameObject gracz = Obj("Hellion", 160, y, 0, "Player");
+        GameObject rig = Obj("Gracz", 160, y, 0);
+        rig.AddComponent<Rotacja>().predkoscRotacji = 200;
+        GameObject gracz = Obj("Hellion", 160, y, 0, "Player", rig);
         Box(gracz, 20, 20, 20, true);
         foreach (int w in new[] { 7, -7, 14, -14 })
             Obj("wyrzutnia" + w, 160 + w, y, 0, parent: gracz);
-        gracz.AddComponent<Rotacja>().predkoscRotacji = 200;
         return gracz;
     }
 
@@ -103,13 +107,13 @@ public static class Scenes
         Box(teren, 3000, 2, 3000);
         if (lewel == 5)
         {
-            teren.AddComponent<Podloze>().predkoscPodloza = 20;
+            teren.AddComponent<Podloze>().predkoscPodloza = 10;
         }
         else
         {
             // Podloze1 moves along local left, so the terrain is turned to scroll along z.
             teren.transform.rotation = Quaternion.Euler(0, 90, 0);
-            teren.AddComponent<Podloze1>().predkoscPodloza = 20;
+            teren.AddComponent<Podloze1>().predkoscPodloza = 10;
         }
 
         GameObject gracz = Player(50);
@@ -136,11 +140,11 @@ public static class Scenes
         rw.szybkoscRakiety = 50;
         rw.Eksplozja = eksplozja;
         rw.Dym = dym;
-        GameObject wrog = Obj("Przeciwnik", 160, 50, -130, "Wrog", teren);
+        GameObject wrog = Obj("Przeciwnik", 160, 50, -160, "Wrog", teren);
         Box(wrog, 40, 30, 20, true);
-        Obj("celownik", 160, 50, -130, parent: wrog);
-        Obj("wyrzutnia7", 167, 50, -130, parent: wrog);
-        Obj("wyrzutnia-7", 153, 50, -130, parent: wrog);
+        Obj("celownik", 160, 50, -160, parent: wrog);
+        Obj("wyrzutnia7", 167, 50, -160, parent: wrog);
+        Obj("wyrzutnia-7", 153, 50, -160, parent: wrog);
         Przeciwnik p = wrog.AddComponent<Przeciwnik>();
         p.RakietaWroga = rakietaWroga;
         p.target = gracz.transform;
