@@ -21,7 +21,8 @@ public class HelionPion : MonoBehaviour
     private float pierwszaKolizja;
     private string walutaString = "BANKRUT";
     public static float proba = 3;
-    public static float waluta = 50;
+    // Money lives in Hellion.waluta, which firing spends; the checks here read it under this name.
+    public static float waluta { get { return Hellion.waluta; } }
     public GameObject Dym;
     private GameObject go;
     void OnTriggerEnter(Collider trafionyObiekt)
