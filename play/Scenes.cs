@@ -88,14 +88,14 @@ public static class Scenes
     /// The player "Hellion" with its launchers, under a rig steered by Rotacja: the helicopter's
     /// fall is measured in the rig's space, below the height that Rotacja keeps.
     /// </summary>
-    static GameObject Player(float y)
+    static GameObject Player(float x, float y)
     {
-        GameObject rig = Obj("Gracz", 160, y, 0);
+        GameObject rig = Obj("Gracz", x, y, 0);
         rig.AddComponent<Rotacja>().predkoscRotacji = 200;
-        GameObject gracz = Obj("Hellion", 160, y, 0, "Player", rig);
+        GameObject gracz = Obj("Hellion", x, y, 0, "Player", rig);
         Box(gracz, 20, 20, 20, true);
         foreach (int w in new[] { 7, -7, 14, -14 })
-            Obj("wyrzutnia" + w, 160 + w, y, 0, parent: gracz);
+            Obj("wyrzutnia" + w, x + w, y, 0, parent: gracz);
         return gracz;
     }
 
@@ -116,7 +116,7 @@ public static class Scenes
             teren.AddComponent<Podloze1>().predkoscPodloza = 10;
         }
 
-        GameObject gracz = Player(50);
+        GameObject gracz = Player(160, 50);
         gracz.AddComponent<AudioSource>();
         Hellion h = gracz.AddComponent<Hellion>();
         h.predkoscGracza = 20;
@@ -169,21 +169,24 @@ public static class Scenes
         s.Naboje = naboje;
     }
 
-    /// <summary>Level 7: Sky, the player with HelionPion above high ground, glass targets and the camera.</summary>
+    /// <summary>
+    /// Level 7: Sky, the player with HelionPion above high ground, glass targets and the camera.
+    /// HelionPion measures the glass from its local place, so the level lies about the origin.
+    /// </summary>
     static void Level7()
     {
         Weapons();
         new GameObject("Sky").AddComponent<Sky>();
-        Box(Obj("Teren", 160, 0, 0, "Teren"), 3000, 44, 3000);
-        HelionPion h = Player(40).AddComponent<HelionPion>();
+        Box(Obj("Teren", 0, 0, 0, "Teren"), 3000, 44, 3000);
+        HelionPion h = Player(0, 40).AddComponent<HelionPion>();
         h.predkoscGracza = 20;
         h.Rakieta = rakieta;
         h.Pocisk = pocisk;
         h.Eksplozja = eksplozja;
         h.Dym = dym;
-        Obj("Szyba_1", 160, 40, -50);
-        Obj("Circle01", 160, 40, -300);
-        Obj("Okno", 160, 40, -50);
-        Obj("Main Camera", 160, 80, 60).AddComponent<Animation>();
+        Obj("Szyba_1", 0, 40, -50);
+        Obj("Circle01", 0, 40, -300);
+        Obj("Okno", 0, 40, -50);
+        Obj("Main Camera", 0, 80, 60).AddComponent<Animation>();
     }
 }

@@ -6,6 +6,9 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("Tests")]
 
 namespace UnityEngine
 {
@@ -74,7 +77,7 @@ namespace UnityEngine
         public static void Frame()
         {
             Time.deltaTime = 0.02f * Time.timeScale;
-            now += Time.deltaTime;
+            now += 0.02 * Time.timeScale;
             (keys, nextKeys) = (nextKeys, keys);
             (clicks, nextClicks) = (nextClicks, clicks);
             (typed, nextTyped) = (nextTyped, typed);
