@@ -22,6 +22,7 @@ public static class Game
         Przegrana.wymaganePunkty = 0;
         Time.timeScale = 1;
         Engine.quit = false;
+        Engine.now = 0;
         foreach (string axis in new[] { "Horizontal", "Vertical", "Mouse X", "Mouse Y", "Fire1", "Fire2" })
             Engine.SetAxis(axis, 0);
         PlayerPrefs.file = Path.Combine(Path.GetTempPath(), "hellion-test-prefs.txt");

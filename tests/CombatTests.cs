@@ -1,0 +1,157 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Jobs 6 and 11 to 14: HelionPion's crash, weapons, the enemy craft and the soldier.</summary>
+public class CombatTests
+{
+    static GameObject[] All(string name)
+    {
+        return ((GameObject[])Object.FindObjectsOfType(typeof(GameObject))).Where(o => o.name == name).ToArray();
+    }
+
+    [Fact]
+    public void HelionPionCrashesOnceOnTheTerrainAndReleasesNearGlass()
+    {
+        Game.Start("7");
+        var printed = Game.Run("wait 0.04", "axis Vertical -1", "wait 3");
+        Assert.Single(printed, "log zderzenie");
+        Assert.Single(printed, "animation odjazdKamery");
+        Assert.Single(All("Eksplozja(Clone)"));
+        Assert.True(Game.Find("Szyba_1").transform.position.y < 40);
+        Assert.True(Game.Find("Circle01").rigidbody.isKinematic);
+        Assert.Contains("load Poziom7", Game.Run("wait 6"));
+        Assert.Equal(2, HelionPion.proba);
+    }
+
+    [Fact]
+    public void HelionPionFiresForMoneyUntilBankrut()
+    {
+        Game.Start("7");
+        Game.Run("wait 0.04", "axis Fire1 1", "wait 1.04", "axis Fire1 0");
+        Assert.Equal(2, All("Rakieta(Clone)").Length);
+        Assert.Contains("label kasa   :47.9", Game.Run("axis Fire2 1", "wait 0.02", "axis Fire2 0"));
+        Assert.Single(All("Pocisk(Clone)"));
+
+        Hellion.waluta = 0;
+        var printed = Game.Run("axis Fire1 1", "axis Fire2 1", "wait 1.1");
+        Assert.Contains("label BANKRUT", printed);
+        Assert.Equal(3, All("Rakieta(Clone)").Length + All("Pocisk(Clone)").Length);
+    }
+
+    [Fact]
+    public void HelionPionSinksAtZeroHealthAndExplodes()
+    {
+        Game.Start("7");
+        Game.Run("wait 0.04");
+        Hellion.zycia = 0;
+        Game.Run("wait 3.7");
+        Assert.Single(All("Eksplozja(Clone)"));
+        Game.Run("wait 0.1");
+        Assert.Equal(-25, Game.Find("Hellion").transform.localPosition.y, 0);
+        Assert.Equal(2, All("Eksplozja(Clone)").Length);
+    }
+
+    [Fact]
+    public void RocketsScoreOnGlassAndTheEnemyWhichFallsForMoreAndExplodeOnTheTerrain()
+    {
+        Game.Start("Hellion");
+        Game.Find("Szyba").transform.position = new Vector3(153, 50, -60);
+        var printed = Game.Run("wait 1", "axis Fire1 1", "wait 0.04", "axis Fire1 0", "wait 3");
+        Assert.Single(printed, "log TRAFIONYszklo");
+        Assert.Single(printed, "log TRAFIONYwrog");
+        Assert.Null(Game.Find("Szyba"));
+        Assert.Equal(6, Hellion.punkty);
+        Assert.False(Game.Find("Przeciwnik").rigidbody.isKinematic);
+        Game.Run("wait 3");
+        Assert.Null(Game.Find("Przeciwnik"));
+        Assert.Equal(16, Hellion.punkty);
+
+        Assert.Contains("log TRAFIONYteren", Game.Run("axis Fire1 1", "wait 0.04", "axis Fire1 0", "wait 8"));
+    }
+
+    [Fact]
+    public void RoundsScoreOnGlassDamageTheEnemyWithOneSmokeAndFellItAtZero()
+    {
+        Game.Start("Hellion");
+        var printed = Game.Run("wait 0.04", "axis Fire2 1", "wait 0.44", "axis Fire2 0", "wait 2");
+        Assert.Single(printed, "log TRAFIONYszklo");
+        Assert.Null(Game.Find("Szyba"));
+        Assert.Equal(3, printed.Count(l => l == "log TRAFIONYwrog"));
+        Assert.Equal(70, Przeciwnik.zycia);
+        Assert.Equal(4, Hellion.punkty);
+        Assert.Single(All("Dym(Clone)"));
+        Assert.NotNull(GameObject.Find("Przeciwnik/Dym(Clone)"));
+
+        Przeciwnik.zycia = 10;
+        Game.Run("axis Fire2 1", "wait 0.02", "axis Fire2 0", "wait 2");
+        GameObject wrog = Game.Find("Przeciwnik");
+        Assert.False(wrog.collider.enabled);
+        Assert.True(wrog.rigidbody.useGravity);
+    }
+
+    [Fact]
+    public void RoundsStopCollidingPastTheirRangeAndGoPastTwice()
+    {
+        Game.Start("Hellion");
+        Object.Destroy(Game.Find("Przeciwnik"));
+        Object.Destroy(Game.Find("Szyba"));
+        Game.Run("wait 0.08", "axis Fire2 1", "wait 0.02", "axis Fire2 0", "wait 2.5");
+        GameObject round = Game.Find("Pocisk(Clone)");
+        Assert.True(round.transform.position.z < -200);
+        Assert.False(round.collider.enabled);
+        Game.Run("wait 1.5");
+        Assert.Null(Game.Find("Pocisk(Clone)"));
+    }
+
+    [Fact]
+    public void EnemyFiresFromAlternatingLaunchersAndItsRocketsAndRammingHurt()
+    {
+        Game.Start("Hellion");
+        Game.Run("wait 2.02");
+        Assert.Equal(153, Game.Find("RakietaWroga(Clone)").transform.position.x);
+        Game.Run("wait 2");
+        Assert.Equal(167, All("RakietaWroga(Clone)")[1].transform.position.x);
+        var printed = Game.Run("wait 3");
+        Assert.Equal(2, printed.Count(l => l == "log DOSTALEM"));
+        Assert.Equal(79, Hellion.zycia);
+        // Within 100 ahead it sees the player and holds fire.
+        Assert.Equal(2, All("RakietaWroga(Clone)").Length);
+        Hellion.zycia = 100;
+        printed = Game.Run("wait 8");
+        Assert.Single(printed, "log KOLIZJA");
+        // 50 for ramming, once, then the drain's 1.
+        Assert.Equal(49, Hellion.zycia);
+    }
+
+    [Theory]
+    [InlineData(false, -10)]
+    [InlineData(true, 0)]
+    public void EscapeCostsTenOnlyWhenNeverHit(bool hit, float punkty)
+    {
+        Game.Start("Hellion");
+        GameObject wrog = Game.Find("Przeciwnik");
+        wrog.rigidbody.useGravity = hit;
+        wrog.transform.position = new Vector3(160, 50, 441);
+        Game.Run("wait 0.02");
+        Assert.Null(Game.Find("Przeciwnik"));
+        Assert.Equal(punkty, Hellion.punkty);
+    }
+
+    [Fact]
+    public void SoldierTurnsToThePlayerWalksAndFiresForward()
+    {
+        Game.Start("Hellion");
+        var printed = Game.Run("wait 2");
+        Transform swat = Game.Find("Swat").transform;
+        Transform gracz = Game.Find("Hellion").transform;
+        Assert.True(Vector3.Angle(swat.forward, gracz.position - swat.position) < 5);
+        Assert.Contains("animation idzie", printed);
+        Assert.True(Vector3.Distance(swat.position, new Vector3(100, 1.5f, -60)) > 2);
+        Transform nabój = Game.Find("Naboje(Clone)").transform;
+        Vector3 start = nabój.position;
+        Game.Run("wait 0.1");
+        Assert.True(Vector3.Angle(nabój.position - start, nabój.forward) < 1);
+        Assert.Equal(10, Vector3.Distance(start, nabój.position), 1);
+    }
+}
