@@ -148,10 +148,10 @@ public class CombatTests
         Assert.True(Vector3.Angle(swat.forward, gracz.position - swat.position) < 5);
         Assert.Contains("animation idzie", printed);
         Assert.True(Vector3.Distance(swat.position, new Vector3(100, 1.5f, -60)) > 2);
-        Transform nabój = Game.Find("Naboje(Clone)").transform;
-        Vector3 start = nabój.position;
+        Transform naboj = Game.Find("Naboje(Clone)").transform;
+        Vector3 start = naboj.position;
         Game.Run("wait 0.1");
-        Assert.True(Vector3.Angle(nabój.position - start, nabój.forward) < 1);
-        Assert.Equal(10, Vector3.Distance(start, nabój.position), 1);
+        Assert.True(Vector3.Angle(naboj.position - start, naboj.forward) < 1);
+        Assert.Equal(10, Vector3.Distance(start, naboj.position), 1);
     }
 }

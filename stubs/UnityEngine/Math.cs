@@ -169,7 +169,7 @@ namespace UnityEngine
         public static Color white { get { return new Color(1, 1, 1); } }
     }
 
-    public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+    public enum ScaleMode { StretchToFill, ScaleToFit }
 
     /// <summary>Keys a script may hold in a field; Input matches them by their lower-case name.</summary>
     public enum KeyCode { None, Escape }
