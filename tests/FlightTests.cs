@@ -7,12 +7,7 @@ public class FlightTests
 {
     static Vector3 Where(string name)
     {
-        return Game.Find(name).transform.position;
-    }
-
-    static int Count(string name)
-    {
-        return Object.FindObjectsOfType(typeof(GameObject)).Count(o => o.name == name);
+        return GameObject.Find(name).transform.position;
     }
 
     [Fact]
@@ -25,10 +20,10 @@ public class FlightTests
         Assert.Contains("label kasa   :50.0", printed);
 
         Game.Run("wait 1", "axis Fire1 1", "wait 0.04", "axis Fire1 0");
-        Assert.Equal(2, Count("Rakieta(Clone)"));
+        Assert.Equal(2, Game.All("Rakieta(Clone)").Length);
         Assert.Equal(48, Hellion.waluta);
         Game.Run("axis Fire2 1", "wait 0.3", "axis Fire2 0");
-        Assert.Equal(3, Count("Pocisk(Clone)"));
+        Assert.Equal(3, Game.All("Pocisk(Clone)").Length);
         Assert.Equal(47.7f, Hellion.waluta, 3);
     }
 
@@ -43,7 +38,7 @@ public class FlightTests
         Hellion.proba = proba;
         var printed = Game.Run("axis Fire1 1", "axis Fire2 1", "wait 1.5");
         Assert.Contains(Engine.Drawn, d => d.Line == "label BANKRUT" && d.Color.Equals(Color.red));
-        Assert.Equal(0, Count("Rakieta(Clone)") + Count("Pocisk(Clone)"));
+        Assert.Equal(0, Game.All("Rakieta(Clone)").Length + Game.All("Pocisk(Clone)").Length);
         Assert.DoesNotContain("sound dzwiekGinie", printed);
         Assert.DoesNotContain(loaded, Game.Run("wait 4.4"));
         Assert.Contains(loaded, Game.Run("wait 0.2"));
@@ -95,7 +90,7 @@ public class FlightTests
     {
         Game.Start("Hellion");
         Game.Run("wait 0.04");
-        Game.Find("Hellion").transform.position = new Vector3(160, 50, -351);
+        GameObject.Find("Hellion").transform.position = new Vector3(160, 50, -351);
         Assert.Contains("sound dzwiekGinie", Game.Run("wait 0.02"));
         Assert.Contains("load Hellion", Game.Run("wait 6"));
         Game.Run("wait 0.02");
@@ -111,9 +106,9 @@ public class FlightTests
         Hellion.zycia = 0;
         Game.Run("wait 0.2");
         Assert.Equal(46, Where("Hellion").y, 1);
-        Assert.Equal(0, Count("Eksplozja(Clone)"));
+        Assert.Equal(0, Game.All("Eksplozja(Clone)").Length);
         Game.Run("wait 0.1");
-        Assert.Equal(1, Count("Eksplozja(Clone)"));
+        Assert.Equal(1, Game.All("Eksplozja(Clone)").Length);
         Assert.Contains("load Hellion", Game.Run("wait 6"));
     }
 
@@ -127,7 +122,7 @@ public class FlightTests
         Assert.True(Where("Hellion").y > 53);
         Game.Run("axis Vertical -1", "wait 10");
         Assert.Equal(20, Where("Hellion").y);
-        Game.Find("Gracz").transform.position = new Vector3(160, 300, 0);
+        GameObject.Find("Gracz").transform.position = new Vector3(160, 300, 0);
         Game.Run("axis Vertical 0", "wait 0.02");
         Assert.Equal(290, Where("Hellion").y);
 
@@ -135,7 +130,7 @@ public class FlightTests
         Assert.Equal(290, Where("Hellion").y);
         Assert.True(Where("Hellion").z < -7);
         Game.Run("axis Horizontal 1", "wait 0.1");
-        Assert.NotEqual(0, Game.Find("Gracz").transform.localRotation.y);
+        Assert.NotEqual(0, GameObject.Find("Gracz").transform.localRotation.y);
     }
 
     [Fact]
@@ -159,7 +154,7 @@ public class FlightTests
     {
         Game.Start("Hellion");
         // Without the enemy, no heal offer pauses the closing.
-        Object.Destroy(Game.Find("Przeciwnik"));
+        Object.Destroy(GameObject.Find("Przeciwnik"));
         Assert.Contains("texture klawisze", Game.Run("wait 4.9"));
         Assert.DoesNotContain("texture klawisze", Game.Run("wait 0.2"));
         // Each frame shown started a 5 s close, so a key shows it again once those have run.
@@ -184,7 +179,7 @@ public class FlightTests
         var printed = Game.Run("wait 0.04");
         Assert.Contains("label punkty:0/" + target, printed);
         Assert.Equal(50, Hellion.waluta);
-        Game.Find("Teren").transform.position = new Vector3(160, 0, 440);
+        GameObject.Find("Teren").transform.position = new Vector3(160, 0, 440);
         Game.Run("wait 1");
         Assert.Equal(450, Where("Teren").z, 0);
         Hellion.punkty = points;
@@ -201,14 +196,14 @@ public class FlightTests
         Game.Run("wait 0.04");
         foreach (string name in new[] { "Szyba_1", "Circle01" })
         {
-            GameObject glass = Game.Find(name);
+            GameObject glass = GameObject.Find(name);
             Assert.Equal("Szklo", glass.tag);
             Assert.True(glass.rigidbody.isKinematic);
             Assert.Equal(5, glass.rigidbody.mass);
             Assert.NotNull(glass.collider);
         }
-        Assert.Equal("Untagged", Game.Find("Okno").tag);
-        Assert.Null(Game.Find("Okno").rigidbody);
+        Assert.Equal("Untagged", GameObject.Find("Okno").tag);
+        Assert.Null(GameObject.Find("Okno").rigidbody);
         Assert.Equal(7, Menu.aktualnyLewel);
     }
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -40,8 +41,9 @@ public static class Game
         return new List<string>(printed);
     }
 
-    public static GameObject Find(string name)
+    /// <summary>The scene's live objects with that name.</summary>
+    public static GameObject[] All(string name)
     {
-        return GameObject.Find(name);
+        return ((GameObject[])Object.FindObjectsOfType(typeof(GameObject))).Where(o => o.name == name).ToArray();
     }
 }
