@@ -76,6 +76,7 @@ public class Pocisk : MonoBehaviour
                 go.transform.parent = trafionyObiekt.transform;
             }
             gameObject.renderer.enabled = false;
+            collider.enabled = false;
             StartCoroutine(Skalowanie());
             
         }
@@ -83,9 +84,9 @@ public class Pocisk : MonoBehaviour
         {
             Debug.Log("TRAFIONYwrog");
             Instantiate(Eksplozja, transform.position, Quaternion.identity);
-            // Each enemy hit removes 10 from Przeciwnik.zycia and scores a point. At zero or
-            // below, the target falls under gravity with its collider off.
-            Przeciwnik.zycia -= 10;
+            // Each enemy hit removes 10 from the hit craft's Przeciwnik.zycia and scores a point.
+            // At zero or below, the target falls under gravity with its collider off.
+            trafionyObiekt.GetComponent<Przeciwnik>().zycia -= 10;
             Hellion.punkty++;
             StartCoroutine(Skalowanie());
             if (GameObject.Find(trafionyObiekt.name + "/Dym(Clone)") == null)
@@ -93,7 +94,7 @@ public class Pocisk : MonoBehaviour
                 go = Instantiate(Dym, transform.localPosition, transform.rotation) as GameObject;
                 go.transform.parent = trafionyObiekt.transform;
             }
-            if (Przeciwnik.zycia <= 0)
+            if (trafionyObiekt.GetComponent<Przeciwnik>().zycia <= 0)
             {
                 Instantiate(EksplozjaFin, transform.position, Quaternion.identity);
                 trafionyObiekt.rigidbody.isKinematic = false;

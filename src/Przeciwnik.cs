@@ -19,7 +19,7 @@ public class Przeciwnik : MonoBehaviour
 
     private float wyrzutnia = 7f;
 
-	public static  float zycia = 100f;
+	public float zycia = 100f;
 
     void Update()
 	{

@@ -73,16 +73,20 @@ public class CombatTests
         Assert.Single(printed, "log TRAFIONYszklo");
         Assert.Null(GameObject.Find("Szyba"));
         Assert.Equal(3, printed.Count(l => l == "log TRAFIONYwrog"));
-        Assert.Equal(70, Przeciwnik.zycia);
+        Assert.Equal(70, GameObject.Find("Przeciwnik").GetComponent<Przeciwnik>().zycia);
         Assert.Equal(4, Hellion.punkty);
         Assert.Single(Game.All("Dym(Clone)"));
         Assert.NotNull(GameObject.Find("Przeciwnik/Dym(Clone)"));
 
-        Przeciwnik.zycia = 10;
+        GameObject.Find("Przeciwnik").GetComponent<Przeciwnik>().zycia = 10;
         Game.Run("axis Fire2 1", "wait 0.02", "axis Fire2 0", "wait 2");
         GameObject wrog = GameObject.Find("Przeciwnik");
         Assert.False(wrog.collider.enabled);
         Assert.True(wrog.rigidbody.useGravity);
+
+        // The next attempt's enemy has its own full health: three rounds do not fell it.
+        Game.Run("load Hellion", "wait 0.04", "axis Fire2 1", "wait 0.44", "axis Fire2 0", "wait 2");
+        Assert.True(GameObject.Find("Przeciwnik").collider.enabled);
     }
 
     [Fact]

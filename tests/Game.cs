@@ -17,8 +17,6 @@ public static class Game
         Hellion.waluta = 0;
         Hellion.proba = 3;
         Hellion.zycia = 100;
-        HelionPion.proba = 3;
-        Przeciwnik.zycia = 100;
         Menu.aktualnyLewel = 0;
         Przegrana.wymaganePunkty = 0;
         Time.timeScale = 1;

@@ -155,6 +155,7 @@ namespace UnityEngine
         public Collider collider { get { return gameObject.collider; } }
         public Animation animation { get { return gameObject.animation; } }
         public AudioSource audio { get { return gameObject.audio; } }
+        public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 
         internal Component CopyTo(GameObject owner)
         {
