@@ -20,11 +20,13 @@ public class HelionPion : MonoBehaviour
     public static float punkty;
     private float pierwszaKolizja;
     private string walutaString = "BANKRUT";
-    public static float proba = 3;
-    // Money lives in Hellion.waluta, which firing spends; the checks here read it under this name.
+    // Attempts and money live in Hellion.proba and Hellion.waluta, which firing spends; this class
+    // reads them under these names.
+    public static float proba { get { return Hellion.proba; } set { Hellion.proba = value; } }
     public static float waluta { get { return Hellion.waluta; } }
     public GameObject Dym;
     private GameObject go;
+    private bool konczy;
     void OnTriggerEnter(Collider trafionyObiekt)
     {
         // pierwszaKolizja lets only the first terrain contact cause the explosion and start
@@ -158,6 +160,9 @@ public class HelionPion : MonoBehaviour
     /// </summary>
     IEnumerator Koniec()
     {
+        // Started every frame while bankrupt; only the first run uses an attempt.
+        if (konczy) yield break;
+        konczy = true;
         yield return new WaitForSeconds(6);
         Hellion.zycia = 100;
         proba--;

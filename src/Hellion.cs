@@ -28,6 +28,7 @@ public class Hellion : MonoBehaviour
     public Texture leczText2;
     private string walutaString = "BANKRUT";
     public AudioClip dzwiekGinie;
+    private bool konczy;
    
     void Update()
     {
@@ -177,6 +178,10 @@ public class Hellion : MonoBehaviour
 
     IEnumerator Koniec()
     {
+        // Started every frame past the z limit and every GUI call while bankrupt; only the first
+        // run plays the sound and uses an attempt.
+        if (konczy) yield break;
+        konczy = true;
         // The death sound plays only while money remains, so running out of money ends the run
         // silently.
         if (waluta > 0)

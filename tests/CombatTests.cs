@@ -32,6 +32,7 @@ public class CombatTests
         var printed = Game.Run("axis Fire1 1", "axis Fire2 1", "wait 1.1");
         Assert.Contains("label BANKRUT", printed);
         Assert.Equal(3, Game.All("Rakieta(Clone)").Length + Game.All("Pocisk(Clone)").Length);
+        Assert.Contains("load Poziom7", Game.Run("wait 5"));
     }
 
     [Fact]

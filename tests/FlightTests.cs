@@ -92,6 +92,7 @@ public class FlightTests
         Game.Run("wait 0.04");
         GameObject.Find("Hellion").transform.position = new Vector3(160, 50, -351);
         Assert.Contains("sound dzwiekGinie", Game.Run("wait 0.02"));
+        Assert.DoesNotContain("sound dzwiekGinie", Game.Run("wait 0.02"));
         Assert.Contains("load Hellion", Game.Run("wait 6"));
         Game.Run("wait 0.02");
         Assert.Equal(2, Hellion.proba);
