@@ -23,7 +23,7 @@ public class Rotacja : MonoBehaviour
             // Turning happens only while both axes are nonzero.
             transform.Rotate(0, Input.GetAxis("Vertical") * x / 3 * Time.deltaTime * predkoscRotacji, 0);
         }
-        float y = Input.GetAxis("Vertical") * predkoscRotacji * Time.deltaTime;
+        float y = Input.GetAxis("Vertical") * predkoscRotacji;
 
         if (Input.GetKeyDown("space"))
         {

@@ -120,7 +120,7 @@ public class FlightTests
         Game.Run("axis Horizontal 1", "wait 1", "axis Horizontal 0");
         Assert.True(Where("Hellion").x < 158);
         Game.Run("axis Vertical 1", "wait 1");
-        Assert.True(Where("Hellion").y > 53);
+        Assert.Equal(250, Where("Hellion").y, 0);
         Game.Run("axis Vertical -1", "wait 10");
         Assert.Equal(20, Where("Hellion").y);
         GameObject.Find("Gracz").transform.position = new Vector3(160, 300, 0);
