@@ -47,6 +47,7 @@ if (trafionyObiekt.tag == "Player")
     // player.
     transform.position = trafionyObiekt.transform.position;
     gameObject.renderer.enabled = false;
+    collider.enabled = false;
     StartCoroutine(Wybuch());
 }
 }
@@ -54,8 +55,7 @@ if (trafionyObiekt.tag == "Player")
 IEnumerator Wybuch()
 {
     Debug.Log("DOSTALEM");
-    // Kept alive 5 seconds before removal; the collider stays enabled, so further contacts also
-    // cost health.
+    // Kept alive 5 seconds before removal; its collider is off, so it costs health only once.
     yield return new WaitForSeconds(5);
     Destroy(gameObject);
 }
