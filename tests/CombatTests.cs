@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 6 and 11 to 14: HelionPion's crash, weapons, the enemy craft and the soldier.</summary>
+/// <summary>HelionPion's crash, weapons, the enemy craft and the soldier.</summary>
 public class CombatTests
 {
     [Fact]

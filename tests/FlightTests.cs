@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 5 and 7 to 10: the player helicopter, steering and aiming, the controls overlay and the levels.</summary>
+/// <summary>The player helicopter, steering and aiming, the controls overlay and the levels.</summary>
 public class FlightTests
 {
     static Vector3 Where(string name)

@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 4: the menu, info, win and loss screens.</summary>
+/// <summary>The menu, info, win and loss screens.</summary>
 public class MenuTests
 {
     [Fact]
