@@ -17,8 +17,8 @@ public class Menu : MonoBehaviour
     /// </summary>
     public static int aktualnyLewel = 0;
     private bool misja;
-    private string stringToEdit = "Krasnal";
-    private string stringDoEdycji = "haslo";
+    private string nazwaGracza = "Krasnal";
+    private string haslo = "haslo";
 
     void Start()
     {
@@ -39,18 +39,18 @@ public class Menu : MonoBehaviour
         {
             GUI.DrawTexture(new Rect((Screen.width / 2 - aTextureM1.width / 2), (Screen.height / 2 - aTextureM1.height / 2), aTextureM1.width, aTextureM1.height), aTextureM1, ScaleMode.ScaleToFit, true, 0);
             // Both fields accept at most 39 characters.
-            stringToEdit = GUI.TextField(new Rect(Screen.width / 2 + 135, Screen.height / 2 - 135, szerokoscPrzycisku, wysokoscPrzycisku), stringToEdit, 39);
-            stringDoEdycji = GUI.TextField(new Rect(Screen.width / 2 + 135, Screen.height / 2 + wysokoscPrzycisku - 135, szerokoscPrzycisku, wysokoscPrzycisku), stringDoEdycji, 39);
+            nazwaGracza = GUI.TextField(new Rect(Screen.width / 2 + 135, Screen.height / 2 - 135, szerokoscPrzycisku, wysokoscPrzycisku), nazwaGracza, 39);
+            haslo = GUI.TextField(new Rect(Screen.width / 2 + 135, Screen.height / 2 + wysokoscPrzycisku - 135, szerokoscPrzycisku, wysokoscPrzycisku), haslo, 39);
             if (GUI.Button(new Rect(Screen.width / 2 + 298, Screen.height / 2 - 135, szerokoscPrzycisku / 2, wysokoscPrzycisku * 2), "GRAJ"))
             {
                 misja = false;
                 // Codes are checked only when GRAJ is pressed. The money code adds 100 to the
                 // current amount; the other code sets attempts to 4.
-                if (stringDoEdycji == "fotokubki")
+                if (haslo == "fotokubki")
                 {
                     Hellion.waluta += 100;
                 }
-                if (stringToEdit == "Kolekcjoner")
+                if (nazwaGracza == "Kolekcjoner")
                 {
                     Hellion.proba = 4;
                 }
