@@ -83,8 +83,8 @@ public class HelionPion : MonoBehaviour
                 {
                     wyrzutnia = -wyrzutnia;
                     Hellion.waluta -= 1;
-                    Vector3 pocisk = transform.Find("wyrzutnia" + wyrzutnia.ToString()).transform.position;
-                    Instantiate(Rakieta, pocisk, transform.rotation);
+                    Vector3 pozycja = transform.Find("wyrzutnia" + wyrzutnia.ToString()).transform.position;
+                    Instantiate(Rakieta, pozycja, transform.rotation);
                     strzal = Time.time;
                 }
             }
@@ -98,8 +98,8 @@ public class HelionPion : MonoBehaviour
                     dzialko = -dzialko;
                     Hellion.waluta -= 0.1f;
                     strzalP = Time.time;
-                    Vector3 pocisk = transform.Find("wyrzutnia" + dzialko.ToString()).transform.position;
-                    Instantiate(Pocisk, pocisk, transform.rotation);
+                    Vector3 pozycja = transform.Find("wyrzutnia" + dzialko.ToString()).transform.position;
+                    Instantiate(Pocisk, pozycja, transform.rotation);
 
                 }
             }

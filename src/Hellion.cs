@@ -74,8 +74,8 @@ public class Hellion : MonoBehaviour
                 {
                     wyrzutnia = -wyrzutnia;
                     waluta -= 1;
-                    Vector3 pocisk = transform.Find("wyrzutnia" + wyrzutnia.ToString()).transform.position;
-                    Instantiate(Rakieta, pocisk, transform.rotation);
+                    Vector3 pozycja = transform.Find("wyrzutnia" + wyrzutnia.ToString()).transform.position;
+                    Instantiate(Rakieta, pozycja, transform.rotation);
                     strzal = Time.time;
                 }
             }
@@ -87,8 +87,8 @@ public class Hellion : MonoBehaviour
                     dzialko = -dzialko;
                     waluta -= 0.1f;
                     strzalP = Time.time;
-                    Vector3 pocisk = transform.Find("wyrzutnia" + dzialko.ToString()).transform.position;
-                    Instantiate(Pocisk, pocisk, transform.rotation);
+                    Vector3 pozycja = transform.Find("wyrzutnia" + dzialko.ToString()).transform.position;
+                    Instantiate(Pocisk, pozycja, transform.rotation);
 
                 }
             }

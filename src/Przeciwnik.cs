@@ -51,8 +51,8 @@ public class Przeciwnik : MonoBehaviour
                 // Flips between 7 and -7 so shots alternate between the children "wyrzutnia7" and
                 // "wyrzutnia-7".
                 wyrzutnia = -wyrzutnia;
-        Vector3 pozycja2 = transform.Find("wyrzutnia" + wyrzutnia.ToString()).transform.position;
-        Instantiate(RakietaWroga, pozycja2, transform.rotation);
+        Vector3 pozycja = transform.Find("wyrzutnia" + wyrzutnia.ToString()).transform.position;
+        Instantiate(RakietaWroga, pozycja, transform.rotation);
                     strzal = Time.time;
 		}
 }
