@@ -62,7 +62,7 @@ public class HelionPion : MonoBehaviour
     {
         if (Hellion.zycia > 0)
         {
-            transform.localRotation = Quaternion.Slerp(transform.localRotation, Quaternion.Euler(0, 0, 0), Time.deltaTime * 2.0f);
+            transform.localRotation = Quaternion.Slerp(transform.localRotation, Quaternion.identity, Time.deltaTime * 2.0f);
 
             if (Input.GetAxis("Horizontal") > 0 || Input.GetAxis("Mouse X") > 0)
             {

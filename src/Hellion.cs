@@ -55,7 +55,7 @@ public class Hellion : MonoBehaviour
 
             // Levelling runs first and banking after it, so held input overrides the levelling on
             // the same frame.
-            transform.localRotation = Quaternion.Slerp(transform.localRotation, Quaternion.Euler(0, 0, 0), Time.deltaTime);
+            transform.localRotation = Quaternion.Slerp(transform.localRotation, Quaternion.identity, Time.deltaTime);
             if (Input.GetAxis("Horizontal") > 0 || Input.GetAxis("Mouse X") > 0)
             {
                 transform.localRotation = Quaternion.Slerp(transform.localRotation, rotacja, Time.deltaTime);
