@@ -25,7 +25,6 @@ public class HelionPion : MonoBehaviour
     public static float proba { get { return Hellion.proba; } set { Hellion.proba = value; } }
     public static float waluta { get { return Hellion.waluta; } }
     public GameObject Dym;
-    private GameObject go;
     private bool konczy;
     void OnTriggerEnter(Collider trafionyObiekt)
     {

@@ -101,10 +101,4 @@ public class Rakieta : MonoBehaviour
 		yield return new WaitForSeconds(3);
 		Destroy(gameObject);
 	}
-
-    IEnumerator Skalowanie2()
-    {
-        yield return new WaitForSeconds(3);
-        Destroy(gameObject);
-    }
 }

@@ -6,8 +6,6 @@ using UnityEngine;
 /// </summary>
 public class Sky : MonoBehaviour 
 {
-    Rigidbody rig;
-    BoxCollider box;
 	// Use this for initialization
 	void Start ()
     {
@@ -29,7 +27,7 @@ public class Sky : MonoBehaviour
                     // keeps the target still until hit.
                     Destroy(object1.collider);
                     
-                    box = object1.AddComponent("BoxCollider") as BoxCollider;
+                    object1.AddComponent("BoxCollider");
                     object1.tag = "Szklo";
                         object1.AddComponent("Rigidbody");
                         object1.rigidbody.isKinematic = true;
